@@ -68,22 +68,27 @@ namespace Ketnoi_database
         /// <returns>bang chua ket qua </returns>
         public static DataTable ExecQuery(string sql)
         {
-            // Open and Close wrap each call; an exception in between leaves the connection open.
+            // Open and Close wrap each call; the connection is closed even when the query throws.
             Openconnection();
-            DataTable dt = new DataTable();
+            try
+            {
+                DataTable dt = new DataTable();
 
-            OleDbCommand cmd = connection.CreateCommand();
-            cmd.CommandText = sql;
+                OleDbCommand cmd = connection.CreateCommand();
+                cmd.CommandText = sql;
 
-            OleDbDataAdapter adt = new OleDbDataAdapter();
-            adt.SelectCommand = cmd;
+                OleDbDataAdapter adt = new OleDbDataAdapter();
+                adt.SelectCommand = cmd;
 
-            // Fill runs the query and loads every row into a new, detached table.
-            adt.Fill(dt);
+                // Fill runs the query and loads every row into a new, detached table.
+                adt.Fill(dt);
 
-            Closeconnection();
-
-            return dt;
+                return dt;
+            }
+            finally
+            {
+                Closeconnection();
+            }
         }
 
         /// <summary>
@@ -95,21 +100,26 @@ namespace Ketnoi_database
         public static DataTable ExecQuery(string sql, params OleDbParameter[] parameters)
         {
             Openconnection();
-            DataTable dt = new DataTable();
+            try
+            {
+                DataTable dt = new DataTable();
 
-            OleDbCommand cmd = connection.CreateCommand();
-            cmd.CommandText = sql;
-            // Parameters are bound in array order to the "?" markers in the text.
-            cmd.Parameters.AddRange(parameters);
+                OleDbCommand cmd = connection.CreateCommand();
+                cmd.CommandText = sql;
+                // Parameters are bound in array order to the "?" markers in the text.
+                cmd.Parameters.AddRange(parameters);
 
-            OleDbDataAdapter adt = new OleDbDataAdapter();
-            adt.SelectCommand = cmd;
+                OleDbDataAdapter adt = new OleDbDataAdapter();
+                adt.SelectCommand = cmd;
 
-            adt.Fill(dt);
+                adt.Fill(dt);
 
-            Closeconnection();
-
-            return dt;
+                return dt;
+            }
+            finally
+            {
+                Closeconnection();
+            }
         }
 
         /// <summary>
@@ -119,13 +129,18 @@ namespace Ketnoi_database
         public static int ExecNonQuery(string sql)
         {
             Openconnection();
+            try
+            {
+                OleDbCommand cmd = connection.CreateCommand();
+                cmd.CommandText = sql;
 
-            OleDbCommand cmd = connection.CreateCommand();
-            cmd.CommandText = sql;
-
-            int count = cmd.ExecuteNonQuery();
-            Closeconnection();
-            return count;
+                int count = cmd.ExecuteNonQuery();
+                return count;
+            }
+            finally
+            {
+                Closeconnection();
+            }
         }
 
         /// <summary>
@@ -136,15 +151,20 @@ namespace Ketnoi_database
         public static int ExecNonQuery(string sql, params OleDbParameter[] parameters)
         {
             Openconnection();
+            try
+            {
+                OleDbCommand cmd = connection.CreateCommand();
+                cmd.CommandText = sql;
+                cmd.Parameters.AddRange(parameters);
 
-            OleDbCommand cmd = connection.CreateCommand();
-            cmd.CommandText = sql;
-            cmd.Parameters.AddRange(parameters);
-
-            // Returns the number of affected rows, which callers compare with zero.
-            int count = cmd.ExecuteNonQuery();
-            Closeconnection();
-            return count;
+                // Returns the number of affected rows, which callers compare with zero.
+                int count = cmd.ExecuteNonQuery();
+                return count;
+            }
+            finally
+            {
+                Closeconnection();
+            }
         }
 
         /// <summary>
@@ -191,13 +211,19 @@ namespace Ketnoi_database
         public static int ExecUpdate(string sql, DataTable dt)
         {
             Openconnection();
-            OleDbDataAdapter adap = new OleDbDataAdapter(sql, connection);
-            // The builder needs the SELECT to cover a primary key, or it cannot make update and
-            // delete commands.
-            OleDbCommandBuilder builder = new OleDbCommandBuilder(adap);
-            int count = adap.Update(dt);
-            Closeconnection();
-            return count;
+            try
+            {
+                OleDbDataAdapter adap = new OleDbDataAdapter(sql, connection);
+                // The builder needs the SELECT to cover a primary key, or it cannot make update and
+                // delete commands.
+                OleDbCommandBuilder builder = new OleDbCommandBuilder(adap);
+                int count = adap.Update(dt);
+                return count;
+            }
+            finally
+            {
+                Closeconnection();
+            }
         }
     }
 }
