@@ -44,7 +44,7 @@ namespace Ketnoi_database.Tests
             Assert.True(KNKhoaPhong.CapNhatKP(new DTKhoaPhong { MaKP = "KP1", TenKP = "Tai vu" }));
             DTKhoaPhong kp = KNKhoaPhong.LayKP("KP1");
             Assert.Equal(("KP1", "Tai vu"), (kp.MaKP, kp.TenKP));
-            Assert.Equal("Hanh chinh", KNKhoaPhong.LayKPTheoTen("Hanh chinh").TenKP);
+            Assert.Equal("KP2", KNKhoaPhong.LayKPTheoTen("Hanh chinh").MaKP);
             Assert.Null(KNKhoaPhong.LayKPTheoTen("Khong co"));
             Assert.Equal(new[] { "KP1", "KP2" }, KNKhoaPhong.LayDSKP());
 
@@ -65,7 +65,7 @@ namespace Ketnoi_database.Tests
             Assert.True(KNLoaiTaiSan.CapNhatLoaiTS(new DTLoaiTaiSan { MaLoaiTS = "L1", TenLoaiTaiSan = "May in" }));
             DTLoaiTaiSan loai = KNLoaiTaiSan.LayLoaiTS("L1");
             Assert.Equal(("L1", "May in"), (loai.MaLoaiTS, loai.TenLoaiTaiSan));
-            Assert.Equal("Ban ghe", KNLoaiTaiSan.LayLoaiTSTheoTen("Ban ghe").TenLoaiTaiSan);
+            Assert.Equal("L2", KNLoaiTaiSan.LayLoaiTSTheoTen("Ban ghe").MaLoaiTS);
             Assert.Equal(new[] { "L1", "L2" }, KNLoaiTaiSan.LayDSLoaiTS());
 
             LuuBang(KNLoaiTaiSan.LayBangLoaiTS(), KNLoaiTaiSan.CapNhatBangLoaiTS, "Tenloaitaisan", "Xe", "L3", "Tu");
@@ -78,12 +78,12 @@ namespace Ketnoi_database.Tests
         [Fact]
         public void NhaCungCap()
         {
-            Assert.True(KNNhaCungCap.ThemNCC(new DTNhaCungCap { Ma_NCC = "N1", Ten_NCC = "An Phat", DiaChi = "Ha Noi", Tel = "111" }));
+            Assert.True(KNNhaCungCap.ThemNCC(new DTNhaCungCap { Ma_NCC = "N1", Ten_NCC = "An Phat", DiaChi = "Ha Noi", Tel = "111", MST = "0100" }));
             Assert.True(KNNhaCungCap.ThemNCC(new DTNhaCungCap { Ma_NCC = "N2", Ten_NCC = "Binh Minh", DiaChi = "Hue", Tel = "222" }));
-            Assert.True(KNNhaCungCap.CapNhatNCC(new DTNhaCungCap { Ma_NCC = "N1", Ten_NCC = "An Khang", DiaChi = "Da Nang", Tel = "333" }));
+            Assert.True(KNNhaCungCap.CapNhatNCC(new DTNhaCungCap { Ma_NCC = "N1", Ten_NCC = "An Khang", DiaChi = "Da Nang", Tel = "333", MST = "0111" }));
             DTNhaCungCap ncc = KNNhaCungCap.LayLoaiNCC("N1");
-            Assert.Equal(("N1", "An Khang", "Da Nang", "333", ""), (ncc.Ma_NCC, ncc.Ten_NCC, ncc.DiaChi, ncc.Tel, ncc.MST));
-            Assert.Equal("Binh Minh", KNNhaCungCap.LayNCCTheoTen("Binh Minh").Ten_NCC);
+            Assert.Equal(("N1", "An Khang", "Da Nang", "333", "0111"), (ncc.Ma_NCC, ncc.Ten_NCC, ncc.DiaChi, ncc.Tel, ncc.MST));
+            Assert.Equal("N2", KNNhaCungCap.LayNCCTheoTen("Binh Minh").Ma_NCC);
             Assert.Equal(new[] { "N1", "N2" }, KNNhaCungCap.LayDSNCC());
 
             LuuBang(KNNhaCungCap.LayBangNCC(), KNNhaCungCap.CapNhatBangNCC, "MST", "0101", "N3", "Cuong Thinh", "Hue", "444", "0303");
@@ -98,10 +98,10 @@ namespace Ketnoi_database.Tests
         {
             Assert.True(KNNhanVien.ThemNV(new DTNhanVien { MaNV = "NV1", TenNhanVien = "Lan", Tel = "111", ChucVu = "Truong phong", MaKP = "KP1" }));
             Assert.True(KNNhanVien.ThemNV(new DTNhanVien { MaNV = "NV2", TenNhanVien = "Minh", Tel = "222", ChucVu = "Nhan vien", MaKP = "KP1" }));
-            Assert.True(KNNhanVien.CapNhatNV(new DTNhanVien { MaNV = "NV1", TenNhanVien = "Lan Anh", Tel = "333", MaKP = "KP2" }));
+            Assert.True(KNNhanVien.CapNhatNV(new DTNhanVien { MaNV = "NV1", TenNhanVien = "Lan Anh", Tel = "333", ChucVu = "Pho phong", MaKP = "KP2" }));
             DTNhanVien nv = KNNhanVien.LayNV("NV1");
-            Assert.Equal(("NV1", "Lan Anh", "333", "Truong phong", "KP2"), (nv.MaNV, nv.TenNhanVien, nv.Tel, nv.ChucVu, nv.MaKP));
-            Assert.Equal("Minh", KNNhanVien.LayNVTheoTen("Minh").TenNhanVien);
+            Assert.Equal(("NV1", "Lan Anh", "333", "Pho phong", "KP2"), (nv.MaNV, nv.TenNhanVien, nv.Tel, nv.ChucVu, nv.MaKP));
+            Assert.Equal("NV2", KNNhanVien.LayNVTheoTen("Minh").MaNV);
             Assert.Equal(new[] { "NV1", "NV2" }, KNNhanVien.LayDSNV());
 
             LuuBang(KNNhanVien.LayBangNV(), KNNhanVien.CapNhatBangNV, "Chuc_vu", "Giam doc", "NV3", "Hoa", "444", "Ke toan", "KP1");
@@ -119,7 +119,7 @@ namespace Ketnoi_database.Tests
             Assert.True(KNTaiSan.CapNhatTS(new DTTaiSan { MaTS = "TS1", TenTaiSan = "May chieu", XuatXu = "Han", NamSanXuat = "2021", MaLoaiTS = "L3" }));
             DTTaiSan ts = KNTaiSan.LayTS("TS1");
             Assert.Equal(("TS1", "May chieu", "Han", "2021", "L3"), (ts.MaTS, ts.TenTaiSan, ts.XuatXu, ts.NamSanXuat, ts.MaLoaiTS));
-            Assert.Equal("Ban", KNTaiSan.LayTSTheoTen("Ban").TenTaiSan);
+            Assert.Equal("TS2", KNTaiSan.LayTSTheoTen("Ban").MaTS);
             Assert.Equal(new[] { "TS1", "TS2" }, KNTaiSan.LayDSTS());
 
             LuuBang(KNTaiSan.LayBangTS(), KNTaiSan.CapNhatBangTS, "Xuatxu", "Duc", "TS3", "Ghe", "Viet Nam", "2022", "L2");
@@ -137,7 +137,7 @@ namespace Ketnoi_database.Tests
             Assert.True(KNKho.CapNhatKho(new DTKho { Makho = 1, TenKho = "Kho chinh" }));
             DTKho kho = KNKho.LayKho(1);
             Assert.Equal((1, "Kho chinh"), (kho.Makho, kho.TenKho));
-            Assert.Equal("Kho B", KNKho.LayKhoTheoTen("Kho B").TenKho);
+            Assert.Equal(2, KNKho.LayKhoTheoTen("Kho B").Makho);
             Assert.Equal(new[] { 1, 2 }, KNKho.LayDSKho());
 
             LuuBang(KNKho.LayBangKho(), KNKho.CapNhatBangKho, "TenKho", "Kho phu", 3, "Kho C");
@@ -174,6 +174,10 @@ namespace Ketnoi_database.Tests
         {
             Assert.True(KNKhoaPhong.ThemKP(new DTKhoaPhong { MaKP = "KP1", TenKP = "Ke toan" }));
             Assert.ThrowsAny<Exception>(() => KNKhoaPhong.ThemKP(new DTKhoaPhong { MaKP = "KP1", TenKP = "Tai vu" }));
+            Assert.ThrowsAny<Exception>(() => DataAccess.ExecQuery("SELECT * FROM Khong_co"));
+            DataTable bang = KNKhoaPhong.LayBangKP();
+            bang.Rows.Add("KP1", "Tai vu");
+            Assert.ThrowsAny<Exception>(() => KNKhoaPhong.CapNhatBangKP(bang));
             Assert.Equal(new[] { "KP1" }, KNKhoaPhong.LayDSKP());
         }
     }

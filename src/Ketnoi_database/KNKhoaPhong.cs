@@ -122,7 +122,7 @@ namespace Ketnoi_database
 
         public static DTKhoaPhong LayKPTheoTen(string tenKP)
         {
-            // Only TenKP is filled on the returned object.
+            // Only MaKP and TenKP are filled on the returned object.
             DTKhoaPhong KP = new DTKhoaPhong();
             string sql = "SELECT * FROM Khoaphong WHERE TenKP=?";
             DataTable dt = DataAccess.ExecQuery(sql, DataAccess.CreateParameter(tenKP));
@@ -134,6 +134,7 @@ namespace Ketnoi_database
             else
             {
                 DataRow dr = dt.Rows[0];
+                KP.MaKP = (string)dr["MaKP"];
                 KP.TenKP = (string)dr["TenKP"];
                 return KP;
             }

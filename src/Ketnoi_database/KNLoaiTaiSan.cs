@@ -126,7 +126,7 @@ namespace Ketnoi_database
 
         public static DTLoaiTaiSan LayLoaiTSTheoTen(string tenTS)
         {
-            // Only TenLoaiTaiSan is filled; the code is left unset on the returned object.
+            // Only MaLoaiTS and TenLoaiTaiSan are filled on the returned object.
             DTLoaiTaiSan TS = new DTLoaiTaiSan();
             string sql = "SELECT * FROM DM_Loaitaisan WHERE Tenloaitaisan=?";
             DataTable dt = DataAccess.ExecQuery(sql, DataAccess.CreateParameter(tenTS));
@@ -138,6 +138,7 @@ namespace Ketnoi_database
             else
             {
                 DataRow dr = dt.Rows[0];
+                TS.MaLoaiTS = (string)dr["MaloaiTS"];
                 TS.TenLoaiTaiSan = (string)dr["Tenloaitaisan"];
                 return TS;
             }

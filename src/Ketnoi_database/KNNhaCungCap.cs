@@ -45,12 +45,11 @@ namespace Ketnoi_database
         /// <param name="ncc">Doi tuong nha cung cap </param>
         public static bool ThemNCC(DTNhaCungCap ncc)
         {
-            // MST is not in the column list, so an added supplier gets no MST from this call.
-            string sql = "INSERT INTO Nhacungcap(Ma_NCC, Ten_NCC, Diachi, Tel) VALUES(?,?,?,?)";
+            string sql = "INSERT INTO Nhacungcap(Ma_NCC, Ten_NCC, Diachi, Tel, MST) VALUES(?,?,?,?,?)";
             // Parameter order must follow the INSERT column list, because "?" is bound by
             // position.
             if (DataAccess.ExecNonQuery(sql, DataAccess.CreateParameter(ncc.Ma_NCC), DataAccess.CreateParameter(ncc.Ten_NCC),
-                DataAccess.CreateParameter(ncc.DiaChi), DataAccess.CreateParameter(ncc.Tel)) > 0)
+                DataAccess.CreateParameter(ncc.DiaChi), DataAccess.CreateParameter(ncc.Tel), DataAccess.CreateParameter(ncc.MST)) > 0)
                 return true;
             return false;
         }
@@ -77,11 +76,10 @@ namespace Ketnoi_database
         /// <param name="ncc"> Doi tuong nha cung cap </param>
         public static bool CapNhatNCC(DTNhaCungCap ncc)
         {
-            // MST is not updated here.
-            string sql = "UPDATE Nhacungcap SET Ten_NCC=?,Diachi=?,Tel=? WHERE Ma_NCC=?";
-            // Ma_NCC is passed last to fill the WHERE marker after the three SET markers.
+            string sql = "UPDATE Nhacungcap SET Ten_NCC=?,Diachi=?,Tel=?,MST=? WHERE Ma_NCC=?";
+            // Ma_NCC is passed last to fill the WHERE marker after the four SET markers.
             if (DataAccess.ExecNonQuery(sql, DataAccess.CreateParameter(ncc.Ten_NCC), DataAccess.CreateParameter(ncc.DiaChi),
-                DataAccess.CreateParameter(ncc.Tel), DataAccess.CreateParameter(ncc.Ma_NCC)) > 0)
+                DataAccess.CreateParameter(ncc.Tel), DataAccess.CreateParameter(ncc.MST), DataAccess.CreateParameter(ncc.Ma_NCC)) > 0)
                 return true;
             return false;
         }
@@ -130,7 +128,8 @@ namespace Ketnoi_database
 
         public static DTNhaCungCap LayNCCTheoTen(string NCC)
         {
-            // Only Ten_NCC is filled on the returned object; the other fields keep their defaults.
+            // Only Ma_NCC and Ten_NCC are filled on the returned object; the other fields keep
+            // their defaults.
             DTNhaCungCap ncc = new DTNhaCungCap();
             string sql = "SELECT * FROM Nhacungcap WHERE Ten_NCC=?";
             DataTable dt = DataAccess.ExecQuery(sql, DataAccess.CreateParameter(NCC));
@@ -142,6 +141,7 @@ namespace Ketnoi_database
             else
             {
                 DataRow dr = dt.Rows[0];
+                ncc.Ma_NCC = (string)dr["Ma_NCC"];
                 ncc.Ten_NCC = (string)dr["Ten_NCC"];
                 return ncc;
             }

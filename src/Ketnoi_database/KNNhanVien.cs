@@ -76,11 +76,10 @@ namespace Ketnoi_database
         /// <param name="nv"> Doi tuong nhan vien</param>
         public static bool CapNhatNV(DTNhanVien nv)
         {
-            // Chuc_vu is not in the SET list, so ChucVu is not changed by this method.
-            string sql = "UPDATE DM_Nhanvien SET Tennhanvien=?,Tel=?,Makp=? WHERE MaNV=?";
-            // The code goes last, after the three SET values, to fill the WHERE marker.
+            string sql = "UPDATE DM_Nhanvien SET Tennhanvien=?,Tel=?,Chuc_vu=?,Makp=? WHERE MaNV=?";
+            // The code goes last, after the four SET values, to fill the WHERE marker.
             if (DataAccess.ExecNonQuery(sql, DataAccess.CreateParameter(nv.TenNhanVien), DataAccess.CreateParameter(nv.Tel),
-                DataAccess.CreateParameter(nv.MaKP), DataAccess.CreateParameter(nv.MaNV)) > 0)
+                DataAccess.CreateParameter(nv.ChucVu), DataAccess.CreateParameter(nv.MaKP), DataAccess.CreateParameter(nv.MaNV)) > 0)
                 return true;
             return false;
         }
@@ -129,7 +128,7 @@ namespace Ketnoi_database
 
         public static DTNhanVien LayNVTheoTen(string tenNV)
         {
-            // Only TenNhanVien is filled; the code and other fields are left at their defaults.
+            // Only MaNV and TenNhanVien are filled; the other fields are left at their defaults.
             DTNhanVien NV = new DTNhanVien();
             string sql = "SELECT * FROM DM_Nhanvien WHERE Tennhanvien=?";
             DataTable dt = DataAccess.ExecQuery(sql, DataAccess.CreateParameter(tenNV));
@@ -141,6 +140,7 @@ namespace Ketnoi_database
             else
             {
                 DataRow dr = dt.Rows[0];
+                NV.MaNV = (string)dr["MaNV"];
                 NV.TenNhanVien = (string)dr["Tennhanvien"];
                 return NV;
             }

@@ -133,8 +133,8 @@ namespace Ketnoi_database
 
        public static DTTaiSan LayTSTheoTen(string tenTS)
        {
-           // Only TenTaiSan is filled on the returned object; every other field is left at its
-           // default.
+           // Only MaTS and TenTaiSan are filled on the returned object; every other field is left
+           // at its default.
            DTTaiSan TS = new DTTaiSan();
            string sql = "SELECT * FROM DM_Taisan WHERE Tentaisan=?";
            DataTable dt = DataAccess.ExecQuery(sql, DataAccess.CreateParameter(tenTS));
@@ -146,6 +146,7 @@ namespace Ketnoi_database
            else
            {
                DataRow dr = dt.Rows[0];
+               TS.MaTS = (string)dr["MaTS"];
                TS.TenTaiSan = (string)dr["Tentaisan"];
                return TS;
            }

@@ -125,7 +125,7 @@ namespace Quanlytaisan.Ketnoi_database
 
         public static DTKho LayKhoTheoTen(string tenKho)
         {
-            // Only TenKho is filled; Makho keeps its default on the returned object.
+            // Only Makho and TenKho are filled on the returned object.
             DTKho kho = new DTKho();
             string sql = "SELECT * FROM DM_Kho WHERE Tenkho=?";
             DataTable dt = DataAccess.ExecQuery(sql, DataAccess.CreateParameter(tenKho));
@@ -137,6 +137,7 @@ namespace Quanlytaisan.Ketnoi_database
             else
             {
                 DataRow dr = dt.Rows[0];
+                kho.Makho = (int)dr["MaKho"];
                 kho.TenKho = (string)dr["TenKho"];
                 return kho;
             }
