@@ -134,8 +134,7 @@ namespace Ketnoi_database
                 OleDbCommand cmd = connection.CreateCommand();
                 cmd.CommandText = sql;
 
-                int count = cmd.ExecuteNonQuery();
-                return count;
+                return cmd.ExecuteNonQuery();
             }
             finally
             {
@@ -158,8 +157,7 @@ namespace Ketnoi_database
                 cmd.Parameters.AddRange(parameters);
 
                 // Returns the number of affected rows, which callers compare with zero.
-                int count = cmd.ExecuteNonQuery();
-                return count;
+                return cmd.ExecuteNonQuery();
             }
             finally
             {
@@ -217,8 +215,7 @@ namespace Ketnoi_database
                 // The builder needs the SELECT to cover a primary key, or it cannot make update and
                 // delete commands.
                 OleDbCommandBuilder builder = new OleDbCommandBuilder(adap);
-                int count = adap.Update(dt);
-                return count;
+                return adap.Update(dt);
             }
             finally
             {

@@ -98,10 +98,8 @@ namespace Ketnoi_database
         /// </summary>
         public static DataTable LayBangKP()
         {
-            DataTable dt = null;
             string sql = "SELECT * FROM Khoaphong";
-            dt = DataAccess.ExecQuery(sql);
-            return dt;
+            return DataAccess.ExecQuery(sql);
         }
 
         /// <summary>

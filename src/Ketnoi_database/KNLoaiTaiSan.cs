@@ -101,10 +101,8 @@ namespace Ketnoi_database
         /// </summary>
         public static DataTable LayBangLoaiTS()
         {
-            DataTable dt = null;
             string sql = "SELECT * FROM DM_Loaitaisan";
-            dt = DataAccess.ExecQuery(sql);
-            return dt;
+            return DataAccess.ExecQuery(sql);
         }
 
         /// <summary>

@@ -103,10 +103,8 @@ namespace Ketnoi_database
         /// </summary>
         public static DataTable LayBangNCC()
         {
-            DataTable dt = null;
             string sql = "SELECT * FROM Nhacungcap";
-            dt = DataAccess.ExecQuery(sql);
-            return dt;
+            return DataAccess.ExecQuery(sql);
         }
 
         /// <summary>

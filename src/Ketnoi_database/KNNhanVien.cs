@@ -103,10 +103,8 @@ namespace Ketnoi_database
         /// </summary>
         public static DataTable LayBangNV()
         {
-            DataTable dt = null;
             string sql = "SELECT * FROM DM_Nhanvien";
-            dt = DataAccess.ExecQuery(sql);
-            return dt;
+            return DataAccess.ExecQuery(sql);
         }
 
         /// <summary>

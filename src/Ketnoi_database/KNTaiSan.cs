@@ -108,10 +108,8 @@ namespace Ketnoi_database
        /// </summary>
        public static DataTable LayBangTS()
        {
-           DataTable dt = null;
            string sql = "SELECT * FROM DM_Taisan";
-           dt = DataAccess.ExecQuery(sql);
-           return dt;
+           return DataAccess.ExecQuery(sql);
        }
 
        /// <summary>

@@ -100,10 +100,8 @@ namespace Quanlytaisan.Ketnoi_database
         /// </summary>
         public static DataTable LayBangKho()
         {
-            DataTable dt = null;
             string sql = "SELECT * FROM DM_Kho";
-            dt = DataAccess.ExecQuery(sql);
-            return dt;
+            return DataAccess.ExecQuery(sql);
         }
 
         /// <summary>
