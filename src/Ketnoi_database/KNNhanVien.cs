@@ -2,8 +2,6 @@ using System.Data;
 using System.Collections.Generic;
 using Doituong_dulieu;
 
-using Ketnoi_database;
-
 
 namespace Ketnoi_database
 {
