@@ -123,7 +123,7 @@ namespace Ketnoi_database
         public static DTLoaiTaiSan LayLoaiTSTheoTen(string tenTS)
         {
             // Only MaLoaiTS and TenLoaiTaiSan are filled on the returned object.
-            DTLoaiTaiSan TS = new DTLoaiTaiSan();
+            DTLoaiTaiSan LoaiTS = new DTLoaiTaiSan();
             string sql = "SELECT * FROM DM_Loaitaisan WHERE Tenloaitaisan=?";
             DataTable dt = DataAccess.ExecQuery(sql, DataAccess.CreateParameter(tenTS));
             // No match returns null; with duplicate names the first row wins.
@@ -134,9 +134,9 @@ namespace Ketnoi_database
             else
             {
                 DataRow dr = dt.Rows[0];
-                TS.MaLoaiTS = (string)dr["MaloaiTS"];
-                TS.TenLoaiTaiSan = (string)dr["Tenloaitaisan"];
-                return TS;
+                LoaiTS.MaLoaiTS = (string)dr["MaloaiTS"];
+                LoaiTS.TenLoaiTaiSan = (string)dr["Tenloaitaisan"];
+                return LoaiTS;
             }
         }
     }
